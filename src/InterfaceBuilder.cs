@@ -135,6 +135,14 @@ namespace TelveDex
         }
 
         /// <summary>
+        /// Adds a one-line text control without summary controls.
+        /// </summary>
+        public void Text(String controlName, String labelText)
+        {
+            this.Text(controlName, labelText, false, 1);
+        }
+
+        /// <summary>
         /// Adds a text control to the form.
         /// </summary>
         /// <param name="labelText">Text to tell the inspector what mpnner of info to enter.</param>

@@ -594,6 +594,40 @@ namespace TelveDex {
         }
 
         /// <summary>
+        /// The cover: title, house picture, property address, client and inspection date, centred
+        /// below the space that TernReportPrintPage leaves for the company logo.
+        /// </summary>
+        public void coverPage(InspectionReport inspectionReport) {
+            PageMode = true;
+            TerSetMargin(1440, 1440, 1440, 1440, false);
+            Graphics gr = TerGetBufferGr();
+            int fLarge = TerCreateFont(-1, true, "Times New Roman", 24, 2, Color.Black, Color.White, 0, 0);
+            int fR = TerCreateFont(-1, true, "Times New Roman", 14, 0, Color.Black, Color.White, 0, 0);
+
+            SetTerParaFmt(1, true, false);
+            TerInsertText("\n\n\nHome Inspection Report\n\n", fLarge, -1, false);
+
+            // The picture fits a box 5 inches wide and 4 inches high.
+            Image housePicture = (Image)inspectionReport.getFieldValue("housePicture");
+            if (housePicture != null) {
+                float inches = Math.Min(5.0f / housePicture.Width, 4.0f / housePicture.Height);
+                int id = TerPastePicture((string)null, housePicture, 0, 1, true);
+                TerSetPictSize(id, (int)(gr.DpiX * inches * housePicture.Width), (int)(gr.DpiY * inches * housePicture.Height));
+                TerInsertText("\n\n", fR, -1, false);
+            }
+
+            if (inspectionReport.getFieldValue("propertyAddress") != null) {
+                TerInsertText(TextUtils.rtfToText((string)inspectionReport.getFieldValue("propertyAddress")) + "\n\n", fR, -1, false);
+            }
+
+            if (inspectionReport.getFieldValue("clientName") != null) {
+                TerInsertText("Prepared for: " + TextUtils.rtfToText((string)inspectionReport.getFieldValue("clientName")) + "\n\n", fR, -1, false);
+            }
+
+            TerInsertText("Inspection Date: " + ((DateTime)inspectionReport.getFieldValue("dateScheduled")).ToLongDateString() + "\n", fR, -1, false);
+        }
+
+        /// <summary>
         /// Repaginates first so the count includes everything inserted since the last layout.
         /// </summary>
         public int numPages() {
