@@ -20,4 +20,6 @@ for i in $(seq 1 20); do
     sleep 0.5
 done
 lpstat -p PDF > /dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd -E
+# The program lays its pages out on Letter paper.
+lpadmin -p PDF -o PageSize=Letter
 lpadmin -d PDF

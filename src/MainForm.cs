@@ -2101,7 +2101,7 @@ namespace TelveDex
             this.splitContainer2 = new System.Windows.Forms.SplitContainer();
             this.MainPanel = new System.Windows.Forms.Panel();
             this.Button_AutoPopulateAnswers = new System.Windows.Forms.Button();
-            this.richTextBox = new System.Windows.Forms.RichTextBox();
+            this.richTextBox = new TelveDex.RichTextBoxEx();
             this.panel1 = new System.Windows.Forms.Panel();
             this.treeView = new System.Windows.Forms.TreeView();
             this.treeViewTitle = new System.Windows.Forms.Label();
@@ -2724,7 +2724,7 @@ namespace TelveDex
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.SplitContainer splitContainer2;
         private System.Windows.Forms.TreeView treeView;
-        private System.Windows.Forms.RichTextBox richTextBox;
+        private TelveDex.RichTextBoxEx richTextBox;
         private System.Windows.Forms.ToolStripButton ToolBar_Bold;
         private System.Windows.Forms.ToolStripButton ToolBar_Italic;
         private System.Windows.Forms.ToolStripButton ToolBar_Underline;

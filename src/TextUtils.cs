@@ -5,9 +5,9 @@ namespace TelveDex {
     internal class TextUtils {
         /// <summary>
         /// One shared control serves every rtfToText call, and rtf must be valid RTF or the
-        /// assignment throws.
+        /// assignment throws. RichTextBoxEx reads the RTF's last \par as Windows does.
         /// </summary>
-        static private RichTextBox rtb = new RichTextBox();
+        static private RichTextBoxEx rtb = new RichTextBoxEx();
 
         private TextUtils() {
         }
@@ -18,7 +18,7 @@ namespace TelveDex {
         }
 
         public static string concatenateRTF(string rtf, string val) {            
-            RichTextBox temp = new RichTextBox();
+            RichTextBoxEx temp = new RichTextBoxEx();
             temp.Rtf = rtf;
             temp.SelectionStart = temp.Text.Length;
             temp.SelectionLength = 0;

@@ -123,11 +123,11 @@ namespace TelveDex.Tests
         [Fact]
         public void priorityShowsTheEditLinkAndTheEditedTextIsKept()
         {
-            using (DialogAnswerer answerer = new DialogAnswerer(dialog =>
+            using (DialogAnswerer answerer = new DialogAnswerer(on<EditSummaryInfoForm>(dialog =>
             {
-                ((EditSummaryInfoForm)dialog).richTextBoxEx1.Text = "Replace the roof soon.";
+                dialog.richTextBoxEx1.Text = "Replace the roof soon.";
                 return DialogResult.OK;
-            }))
+            })))
             {
                 MainForm form = startMainForm(answerer);
                 ComboBox priority = control<ComboBox>(form, "roofCoveringCondition_summary");
@@ -151,14 +151,14 @@ namespace TelveDex.Tests
         public void annotateDrawsOnACopyAndCancelKeepsThePicture()
         {
             DialogResult result = DialogResult.OK;
-            using (DialogAnswerer answerer = new DialogAnswerer(dialog =>
+            using (DialogAnswerer answerer = new DialogAnswerer(on<ImageEditor>(dialog =>
             {
-                PictureBox canvas = ((ImageEditor)dialog).pictureBox1;
+                PictureBox canvas = dialog.pictureBox1;
                 mouse(canvas, "OnMouseDown", 100, 100);
                 mouse(canvas, "OnMouseMove", 200, 100);
                 mouse(canvas, "OnMouseUp", 200, 100);
                 return result;
-            }))
+            })))
             {
                 MainForm form = startMainForm(answerer);
                 PictureBox picture = control<PictureBox>(form, "roofPictures1");

@@ -14,7 +14,12 @@ namespace TelveDex.Tests
         {
             string folder = Path.GetDirectoryName(typeof(Program).Assembly.Location);
             Assembly runner = Assembly.LoadFrom(Path.Combine(folder, "xunit.console.exe"));
-            string[] runnerArgs = { typeof(Program).Assembly.Location, "-noappdomain", "-parallel", "none" };
+            string[] runnerArgs = new string[args.Length + 4];
+            runnerArgs[0] = typeof(Program).Assembly.Location;
+            runnerArgs[1] = "-noappdomain";
+            runnerArgs[2] = "-parallel";
+            runnerArgs[3] = "none";
+            args.CopyTo(runnerArgs, 4);
             return (int)runner.EntryPoint.Invoke(null, new object[] { runnerArgs });
         }
     }

@@ -19,11 +19,11 @@ namespace TelveDex.Tests
         [Fact]
         public void saveNewAndOpenBringTheReportBack()
         {
-            using (DialogAnswerer answerer = new DialogAnswerer(dialog =>
+            using (DialogAnswerer answerer = new DialogAnswerer(on<EditSummaryInfoForm>(dialog =>
             {
-                ((EditSummaryInfoForm)dialog).richTextBoxEx1.Text = "Have a roofer look at it.";
+                dialog.richTextBoxEx1.Text = "Have a roofer look at it.";
                 return DialogResult.OK;
-            }))
+            })))
             {
                 MainForm form = startMainForm(answerer);
                 RichTextBoxEx clientName = control<RichTextBoxEx>(form, "clientName");

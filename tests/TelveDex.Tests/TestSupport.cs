@@ -55,6 +55,14 @@ namespace TelveDex.Tests
     static class TestSupport
     {
         /// <summary>
+        /// An answer for the dialogs of type T; every other dialog is answered OK.
+        /// </summary>
+        public static Func<Form, DialogResult> on<T>(Func<T, DialogResult> answer) where T : Form
+        {
+            return form => form is T ? answer((T)form) : DialogResult.OK;
+        }
+
+        /// <summary>
         /// Starts the main form as Program.Main does, without the first-run Options prompt.
         /// </summary>
         public static MainForm startMainForm(DialogAnswerer answerer)
