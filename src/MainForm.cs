@@ -111,6 +111,11 @@ namespace TelveDex
             Opacity = 0.01;
 
             InitializeComponent();
+
+            // Mono's ToolStripPanel takes the height of one row, which hides the toolbar under the
+            // menu, so the panel is given the height of both.
+            this.toolStripContainer.TopToolStripPanel.AutoSize = false;
+            this.toolStripContainer.TopToolStripPanel.Height = this.menuStrip.Height + this.toolStrip.Height;
         }
 
         #endregion
@@ -1878,7 +1883,12 @@ namespace TelveDex
 
                 // Hide/Unhide the label inviting the user to edit this summary item
                 if (cb.Text.Length > 0)
+                {
                     editLabel.Visible = true;
+                    // Mono does not move a hidden anchored control along with its panel, so the
+                    // link is put back beside its drop-down, 47 pixels on as InterfaceBuilder has it.
+                    editLabel.Left = cb.Left + 47;
+                }
                 else
                 {
                     editLabel.Visible = false;
