@@ -213,7 +213,18 @@ namespace TelveDex {
             base.OnPrintPage(e);
 
             if (currentPage < pages.Count) {
-                pages[currentPage].print(e);
+                // Mono's printer Graphics draws text at the wrong size while lines and pictures
+                // come out right, so the page is drawn on a bitmap of the sheet, one pixel a
+                // hundredth of an inch as in Mono's print preview, and the bitmap is printed.
+                using (Bitmap sheet = new Bitmap(e.PageBounds.Width, e.PageBounds.Height)) {
+                    sheet.SetResolution(100, 100);
+                    using (Graphics g = Graphics.FromImage(sheet)) {
+                        g.Clear(Color.White);
+                        pages[currentPage].print(new PrintPageEventArgs(g, e.MarginBounds, e.PageBounds, e.PageSettings));
+                    }
+                    e.Graphics.PageUnit = GraphicsUnit.Display;
+                    e.Graphics.DrawImage(sheet, e.PageBounds);
+                }
                 currentPage++;
             }
             e.HasMorePages = currentPage < pages.Count;
