@@ -11,7 +11,8 @@ namespace TelveDex
         /// <summary>
         /// RTF ends its last paragraph with \par, which the text does not hold. Mono's RichTextBox
         /// reads that \par as one more line break, so the text would grow by a line each time it
-        /// goes through Rtf; the last \par is left out before Mono reads it.
+        /// goes through Rtf; the last \par is left out before Mono reads it. As on Windows, null
+        /// empties the box (an empty time field is printed as blank).
         /// </summary>
         public new string Rtf
         {
@@ -21,7 +22,7 @@ namespace TelveDex
             }
             set
             {
-                base.Rtf = Regex.Replace(value, @"\\par\s*\}\s*$", "}");
+                base.Rtf = value == null ? "" : Regex.Replace(value, @"\\par\s*\}\s*$", "}");
             }
         }
     }
