@@ -7,7 +7,8 @@ namespace TelveDex
     /// <summary>
     /// Shows SplashScreenForm on its own thread while the main form loads. ShowSplashScreen is
     /// the thread's start method; UdpateStatusText and CloseSplashScreen are called from the main
-    /// thread, and may come before the splash thread has shown its form.
+    /// thread, and may come before the splash thread has shown its form. CloseSplashScreen waits
+    /// until the splash thread is done, so that only the main thread draws from then on.
     /// </summary>
     static class SplashScreen
     {
@@ -16,6 +17,7 @@ namespace TelveDex
         private static bool shown;
         private static bool closeRequested;
         private static string statusText = "";
+        private static ManualResetEvent finished = new ManualResetEvent(false);
 
         public static void ShowSplashScreen()
         {
@@ -27,9 +29,11 @@ namespace TelveDex
                 if (closeRequested)
                 {
                     closeRequested = false;
+                    finished.Set();
                     return;
                 } // if (closeRequested)
 
+                finished.Reset();
                 form = splash;
                 splash.StatusText = statusText;
             } // lock (sync)
@@ -46,6 +50,8 @@ namespace TelveDex
                     closeRequested = false;
                 } // if (form == splash)
             } // lock (sync)
+
+            finished.Set();
         }
 
         private static void splash_Shown(object sender, EventArgs e)
@@ -86,6 +92,8 @@ namespace TelveDex
                     form.BeginInvoke(new MethodInvoker(form.Close));
                 } // if (shown)
             } // lock (sync)
+
+            finished.WaitOne(10000);
         }
     }
 }

@@ -91,6 +91,62 @@ namespace TelveDex.Tests
         }
 
         [Fact]
+        public void formattingButtonsToggleTheSelectionsStyle()
+        {
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            {
+                MainForm form = startMainForm(answerer);
+                RichTextBoxEx clientName = control<RichTextBoxEx>(form, "clientName");
+                focus(clientName);
+                clientName.Text = "Jane Doe";
+                clientName.Select(0, 4);
+
+                call(form, "ToolBar_Bold_Click", null, EventArgs.Empty);
+                call(form, "ToolBar_Italic_Click", null, EventArgs.Empty);
+                call(form, "ToolBar_Underline_Click", null, EventArgs.Empty);
+                Assert.Equal(FontStyle.Bold | FontStyle.Italic | FontStyle.Underline, clientName.SelectionFont.Style);
+
+                call(form, "ToolBar_Bold_Click", null, EventArgs.Empty);
+                Assert.False(clientName.SelectionFont.Bold);
+                clientName.Select(5, 3);
+                Assert.Equal(FontStyle.Regular, clientName.SelectionFont.Style);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void jumpToSectionAndPageKeysScrollThePanel()
+        {
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            {
+                MainForm form = startMainForm(answerer);
+                Label roofing = null;
+                foreach (Control control in form.MainPanel.Controls)
+                {
+                    if (control is Label && control.Text == "ROOFING")
+                        roofing = (Label)control;
+                }
+
+                form.toolStripComboBox.SelectedItem = "Roofing";
+                Assert.Equal(0, roofing.Top);
+
+                call(form, "MainPanel_PreviewKeyDown", form.MainPanel, new PreviewKeyDownEventArgs(Keys.Home));
+                int home = form.MainPanel.AutoScrollPosition.Y;
+                Assert.True(home > -20);
+                // Mono reads AutoScrollPosition 10 pixels off what was set, so the steps come out
+                // a little short of 400 and 50.
+                call(form, "MainPanel_PreviewKeyDown", form.MainPanel, new PreviewKeyDownEventArgs(Keys.PageDown));
+                int pageDown = form.MainPanel.AutoScrollPosition.Y;
+                Assert.InRange(home - pageDown, 380, 400);
+                call(form, "MainPanel_PreviewKeyDown", form.MainPanel, new PreviewKeyDownEventArgs(Keys.Up));
+                Assert.InRange(form.MainPanel.AutoScrollPosition.Y - pageDown, 40, 60);
+                call(form, "MainPanel_PreviewKeyDown", form.MainPanel, new PreviewKeyDownEventArgs(Keys.Home));
+                Assert.Equal(home, form.MainPanel.AutoScrollPosition.Y);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void quickAnswersFollowTheFieldAndAppendSentences()
         {
             using (DialogAnswerer answerer = new DialogAnswerer())
@@ -180,6 +236,9 @@ namespace TelveDex.Tests
                 result = DialogResult.Cancel;
                 form.imageAnnotateButton_Click(annotate, EventArgs.Empty);
                 Assert.Same(annotated, picture.Image);
+
+                form.imageClearButton_Click(control<Button>(form, "roofPictures1_clear"), EventArgs.Empty);
+                Assert.Null(picture.Image);
                 form.Dispose();
             }
         }

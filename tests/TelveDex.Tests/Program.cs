@@ -20,7 +20,11 @@ namespace TelveDex.Tests
             runnerArgs[2] = "-parallel";
             runnerArgs[3] = "none";
             args.CopyTo(runnerArgs, 4);
-            return (int)runner.EntryPoint.Invoke(null, new object[] { runnerArgs });
+            int result = (int)runner.EntryPoint.Invoke(null, new object[] { runnerArgs });
+            // Finalize the tests' drawing objects while GDI+ is still up.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            return result;
         }
     }
 }
