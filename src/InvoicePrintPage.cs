@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Drawing.Printing;
 
 namespace TelveDex
@@ -230,10 +231,9 @@ namespace TelveDex
 					}
 					else
 					{
-						// float.Parse uses the current culture and throws on text that is not a
-						// number, such as one with a currency sign, and that stops the rest of the
-						// page from drawing.
-						inspFeeValue = float.Parse(inspFee);
+						// Read as US dollars, the form the fee field accepts ("1,250.00", with or
+						// without "$"), whatever the current culture.
+						inspFeeValue = float.Parse(inspFee, NumberStyles.Currency, CultureInfo.GetCultureInfo("en-US"));
 					}
 					
 				}
@@ -253,7 +253,7 @@ namespace TelveDex
 					}
 					else
 					{
-						mileFeeValue = float.Parse(mileFee);
+						mileFeeValue = float.Parse(mileFee, NumberStyles.Currency, CultureInfo.GetCultureInfo("en-US"));
 					}
 				
 				}
@@ -303,6 +303,13 @@ namespace TelveDex
                     // Always prints two decimals; 125 + 18.5 shows as 143.50.
                     e.Graphics.DrawString(String.Format("{0:0.00}", fnTotal), fntTextLargeBold, Brushes.Black, new RectangleF(cx + pageMargin + column1Width + boxMargins + pad, e.MarginBounds.Bottom - cyHeader + pad, rightColumnWidth - 2 * pad, cyHeader), sfFar);
 				}
+
+				fnt.Dispose();
+				fntTextSmall.Dispose();
+				fntTextSmallBold.Dispose();
+				fntTextMediumBold.Dispose();
+				fntTextLargeNormal.Dispose();
+				fntTextLargeBold.Dispose();
 			}
 		}
 	}

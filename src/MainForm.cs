@@ -552,14 +552,18 @@ namespace TelveDex
                 // Printing to a file is not offered in the print dialog.
                 pd.AllowPrintToFile = false;
 
-                if (pd.ShowDialog() == DialogResult.OK)
+                try
                 {
-                    document.Print();
-                } // if (pd.ShowDialog() == DialogResult.OK)
-
-
-                // Re-enable all controls on the form
-                this.enableControls();
+                    if (pd.ShowDialog() == DialogResult.OK)
+                    {
+                        document.Print();
+                    } // if (pd.ShowDialog() == DialogResult.OK)
+                }
+                finally
+                {
+                    // Re-enable all controls on the form, also when printing fails
+                    this.enableControls();
+                }
             } // if (RegistrySettings.SuppressPrintOptionsDialog || printOptions.ShowDialog(this) == DialogResult.OK)
 
         } // private void PrintReport(object sender, System.EventArgs e)
@@ -608,10 +612,15 @@ namespace TelveDex
                 PrintPreviewDialog ppd = new PrintPreviewDialog();
                 ppd.Document = document;
                 ppd.WindowState = FormWindowState.Maximized;
-                ppd.ShowDialog();
-
-                // Re-enable all controls on the form
-                this.enableControls();
+                try
+                {
+                    ppd.ShowDialog();
+                }
+                finally
+                {
+                    // Re-enable all controls on the form, also when printing fails
+                    this.enableControls();
+                }
             } // if (RegistrySettings.SuppressPrintOptionsDialog || printOptions.ShowDialog(this) == DialogResult.OK)
 
         } // private void PrintPreview(object sender, System.EventArgs e)
@@ -663,7 +672,12 @@ namespace TelveDex
                     return;
 
                 if (result == DialogResult.Yes)
+                {
                     this.saveReport();
+                    // A cancelled Save As leaves the report unsaved, and it stays open.
+                    if (dirty)
+                        return;
+                }
             }
 
             InspectionReport ir = new InspectionReport();
@@ -744,7 +758,12 @@ namespace TelveDex
                     return;
 
                 if (result == DialogResult.Yes)
+                {
                     this.saveReport();
+                    // A cancelled Save As leaves the report unsaved, and it stays open.
+                    if (dirty)
+                        return;
+                }
             }
 
             // Reset also reloads the template summary letter, so a new report starts with the
@@ -936,7 +955,11 @@ namespace TelveDex
                 }
 
                 if (result == DialogResult.Yes)
+                {
                     this.saveReport();
+                    // A cancelled Save As leaves the report unsaved, so the form stays open.
+                    e.Cancel = dirty;
+                }
             }
         }
 
@@ -1043,6 +1066,8 @@ namespace TelveDex
                 // pictures are enlarged.
                 int MAX_IMAGE_HEIGHT = (int)(((float)img.Height / (float)img.Width) * MAX_IMAGE_WIDTH);
                 pictureBox.Image = new Bitmap(img, MAX_IMAGE_WIDTH, MAX_IMAGE_HEIGHT);
+                // The scaled copy is kept; the loaded file's bitmap is released at once.
+                img.Dispose();
                 this.setDirtyFlag();
             }
         }
@@ -1063,8 +1088,8 @@ namespace TelveDex
 
         /// <summary>
         /// The quick-answer list and the toolbox are rebuilt only when focus moves to a different
-        /// field that has quick answers. Refocusing the same field keeps the current list and
-        /// scroll state.
+        /// field that has quick answers. Refocusing the field whose list is still shown keeps the
+        /// current list and scroll state; a field without answers clears the list.
         /// </summary>
         public void updateTreeview(object sender, System.EventArgs e)
         {
@@ -1150,6 +1175,7 @@ namespace TelveDex
                 } // if (quickAnswers.ContainsKey(control.Name))
                 else
                 {
+                    this.toolBoxCurrentlyShownItems = null;
                     treeView.Nodes.Clear();
                     treeViewTitle.Text = "";
                     treeViewTitle.BackColor = color;
@@ -1173,6 +1199,7 @@ namespace TelveDex
             }
             else
             {
+                this.toolBoxCurrentlyShownItems = null;
                 treeView.Nodes.Clear();
                 treeViewTitle.Text = "";
                 treeViewTitle.BackColor = color;

@@ -63,6 +63,9 @@ namespace TelveDex
         //	(PInvoke) Check clipboard format availability
         [DllImport("user32.dll", ExactSpelling=true, CharSet=CharSet.Auto)]
         public static extern bool IsClipboardFormatAvailable(uint format);
+        //	(PInvoke) Copy an enhanced metafile into memory (a null file name)
+        [DllImport("gdi32.dll")]
+        public static extern IntPtr CopyEnhMetaFile(IntPtr hemfSrc, string lpszFile);
 
 		public OptionsForm()
 		{
@@ -521,14 +524,21 @@ namespace TelveDex
 			if (ofd.ShowDialog() == DialogResult.OK)
 			{
 				// Bitmap(string) keeps the file open and locked for as long as the image lives, so
-				// the chosen file cannot be moved or deleted while the logo is shown or stored.
+				// the replaced logo is disposed to release its file.
+				Image previous = this.CompanyLogo.Image;
 				this.CompanyLogo.Image = new System.Drawing.Bitmap(ofd.FileName);
+				if (previous != null)
+					previous.Dispose();
 			}
+			ofd.Dispose();
 		}
 
 		private void ClearLogoButton_Click(object sender, System.EventArgs e)
 		{
+			Image previous = this.CompanyLogo.Image;
 			this.CompanyLogo.Image = null;
+			if (previous != null)
+				previous.Dispose();
 		}
 
 		private void PasteLogoButton_Click(object sender, System.EventArgs e)
@@ -549,12 +559,10 @@ namespace TelveDex
                     // logo is left as it was.
                     if (!hEmf.Equals(new IntPtr(0)))
                     {
-                        // The handle is the clipboard's own enhanced metafile; passing true has
-                        // the Metafile take ownership and delete it on dispose. If that delete
-                        // ever runs, later pastes or other programs reading the clipboard would
-                        // hit a freed handle, so do not dispose this image while the clipboard
-                        // still holds the same data.
-                        Img = new Metafile(hEmf, true);
+                        // The handle is the clipboard's own enhanced metafile, valid only until
+                        // the clipboard changes, so the logo takes a copy of its own; passing true
+                        // has the Metafile delete that copy on dispose.
+                        Img = new Metafile(CopyEnhMetaFile(hEmf, null), true);
 						this.CompanyLogo.Image = Img;
                     }
                 }
@@ -571,14 +579,21 @@ namespace TelveDex
 			if (ofd.ShowDialog() == DialogResult.OK)
 			{
 				// Bitmap(string) keeps the file open and locked for as long as the image lives, so
-				// the chosen file cannot be moved or deleted while the logo is shown or stored.
+				// the replaced logo is disposed to release its file.
+				Image previous = this.InspectorCredentialsLogo.Image;
 				this.InspectorCredentialsLogo.Image = new System.Drawing.Bitmap(ofd.FileName);
+				if (previous != null)
+					previous.Dispose();
 			}
+			ofd.Dispose();
 		}
 
 		private void ClearCredLogoButton_Click(object sender, System.EventArgs e)
 		{
+			Image previous = this.InspectorCredentialsLogo.Image;
 			this.InspectorCredentialsLogo.Image = null;
+			if (previous != null)
+				previous.Dispose();
 		}
 
 		private void PasteCredLogoButton_Click(object sender, System.EventArgs e)
@@ -594,12 +609,10 @@ namespace TelveDex
 					hEmf = GetClipboardData(CF_ENHMETAFILE);
 					if (!hEmf.Equals(new IntPtr(0)))
 					{
-						// The handle is the clipboard's own enhanced metafile; passing true has
-						// the Metafile take ownership and delete it on dispose. If that delete
-						// ever runs, later pastes or other programs reading the clipboard would
-						// hit a freed handle, so do not dispose this image while the clipboard
-						// still holds the same data.
-						Img = new Metafile(hEmf, true);
+						// The handle is the clipboard's own enhanced metafile, valid only until
+						// the clipboard changes, so the logo takes a copy of its own; passing true
+						// has the Metafile delete that copy on dispose.
+						Img = new Metafile(CopyEnhMetaFile(hEmf, null), true);
 						this.InspectorCredentialsLogo.Image = Img;
 					}
 				}

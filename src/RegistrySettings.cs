@@ -342,8 +342,9 @@ namespace TelveDex
 				return "";
 
 			// A missing value yields an empty string, never null. A value stored as a kind other
-			// than a string makes this cast throw.
-			return ((string)(registryKey.GetValue(valueName, "")));
+			// than a string makes this cast throw. The key is closed either way.
+			using (registryKey)
+				return ((string)(registryKey.GetValue(valueName, "")));
 		}
 
 		/// <summary>
@@ -383,6 +384,7 @@ namespace TelveDex
 			{
 				Console.WriteLine("Failed to save value. {0}", exception.ToString());
 			}
+			registryKey.Close();
 		}
 
 		/// <summary>
@@ -410,6 +412,7 @@ namespace TelveDex
 
 			// byte[] contains the image in the format of a byte array.
 			byte[] byteArray = (byte[])registryKey.GetValue(valueName, null);
+			registryKey.Close();
 
 			if (byteArray == null)
 				return null; 
@@ -472,6 +475,7 @@ namespace TelveDex
 					registryKey.DeleteValue(valueName);
 				}
 			}
+			registryKey.Close();
 		}
         
 		/// <summary>
@@ -498,8 +502,11 @@ namespace TelveDex
 				return (false);
 
 			// Missing values default to 0, so an absent setting reads as false. The cast to int
-			// expects a DWORD, and any other stored kind throws.
-			if ((int)(registryKey.GetValue(valueName, 0)) == 0)
+			// expects a DWORD, and any other stored kind throws. The key is closed either way.
+			int value;
+			using (registryKey)
+				value = (int)(registryKey.GetValue(valueName, 0));
+			if (value == 0)
 			{
 				// Posistion 0 is false
 				return (false);
@@ -560,6 +567,7 @@ namespace TelveDex
                     Console.WriteLine("Failed to save value. {0}", exception.Message);
                 }
 			}
+			registryKey.Close();
 		}
 		
 		
@@ -588,8 +596,9 @@ namespace TelveDex
 				return defaultValue;
 
 			// The default is returned when the value is absent. A stored value that is not a DWORD
-			// makes this cast throw.
-			return (int)(registryKey.GetValue(valueName, defaultValue));
+			// makes this cast throw. The key is closed either way.
+			using (registryKey)
+				return (int)(registryKey.GetValue(valueName, defaultValue));
 		}
 		
 		/// <summary>
@@ -624,6 +633,7 @@ namespace TelveDex
 			{
 				Console.WriteLine("Failed to save value. {0}", exception.Message);
 			}
+			registryKey.Close();
 		}
 		#endregion
 	}

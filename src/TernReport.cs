@@ -164,7 +164,7 @@ namespace TelveDex {
                             // Stored answers use Microsoft Sans Serif; renaming the font table
                             // entry makes the answer print in Times New Roman.
                             InsertRtfBuf(fieldValue.Replace(@"\fcharset0 Microsoft Sans Serif;", @"\fcharset0 Times New Roman;").
-                                Replace(@"\f0\fs17", @"\f0\f24"), -1, 0, false);
+                                Replace(@"\f0\fs17", @"\f0\fs24"), -1, 0, false);
                             InsertTerText("\n", false);
                         }
                     }
@@ -473,10 +473,10 @@ namespace TelveDex {
             PageMode = true;
             TerSetMargin(1440, 1440, 1440, 1440, false);
             Graphics gr = TerGetBufferGr();
-            int fLarge = TerCreateFont(-1, true, "Ariel", 16, 2, Color.Black, Color.White, 0, 0);
-			int fMedium = TerCreateFont(-1, true, "Ariel", 14, 2, Color.Black, Color.White, 0, 0);
+            int fLarge = TerCreateFont(-1, true, "Arial", 16, 2, Color.Black, Color.White, 0, 0);
+			int fMedium = TerCreateFont(-1, true, "Arial", 14, 2, Color.Black, Color.White, 0, 0);
 			int fSmall = TerCreateFont(-1, true, "Times New Roman", 10, 0, Color.Black, Color.White, 0, 0);
-            int f = TerCreateFont(-1, true, "Ariel", 14, 6, Color.Black, Color.White, 0, 0);
+            int f = TerCreateFont(-1, true, "Arial", 14, 6, Color.Black, Color.White, 0, 0);
             int fR = TerCreateFont(-1, true, "Times New Roman", 12, 0, Color.Black, Color.White, 0, 0);
             int fHidden = TerCreateFont(-1, true, "Times New Roman", 1, 0, Color.Black, Color.White, 0, 0);
 
@@ -655,7 +655,7 @@ namespace TelveDex {
         /// </summary>
         private string cleanRTF(string rtf) {
             return rtf.Replace(@"\fcharset0 Microsoft Sans Serif;", @"\fcharset0 Times New Roman;").
-                Replace(@"\f0\fs17", @"\f0\f24").
+                Replace(@"\f0\fs17", @"\f0\fs24").
                 Replace(@"\par" + Environment.NewLine + "}", @"}");
         }
 
@@ -800,6 +800,7 @@ namespace TelveDex {
             float y = e.PageBounds.Height - 75;
             e.Graphics.PageUnit = GraphicsUnit.Display;
             e.Graphics.DrawString(pageNumber.ToString(), printFont, System.Drawing.Brushes.Black, new PointF(x, y));
+            printFont.Dispose();
         }
     }
 }

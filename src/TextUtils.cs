@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace TelveDex {
@@ -18,26 +19,28 @@ namespace TelveDex {
         }
 
         public static string concatenateRTF(string rtf, string val) {            
-            RichTextBoxEx temp = new RichTextBoxEx();
-            temp.Rtf = rtf;
-            temp.SelectionStart = temp.Text.Length;
-            temp.SelectionLength = 0;
-            temp.SelectedText = val;
-            return temp.Rtf;
+            using (RichTextBoxEx temp = new RichTextBoxEx()) {
+                temp.Rtf = rtf;
+                temp.SelectionStart = temp.Text.Length;
+                temp.SelectionLength = 0;
+                temp.SelectedText = val;
+                return temp.Rtf;
+            }
         }
 
         /// <summary>
-        /// Only a blank input returns 0; otherwise the text must parse as a float in the current
-        /// culture.
+        /// Only a blank input returns 0; otherwise the text must parse as US dollars, the form
+        /// the currency fields accept, whatever the current culture.
         /// </summary>
         public static float rtfToFloat(string rtf) {
             if (rtf.Trim().Length == 0) {
                 return 0.0f;
             }
 
-            RichTextBox temp = new RichTextBox();
-            temp.Rtf = rtf;
-            return float.Parse(temp.Text.Trim());
+            using (RichTextBox temp = new RichTextBox()) {
+                temp.Rtf = rtf;
+                return float.Parse(temp.Text.Trim(), NumberStyles.Currency, CultureInfo.GetCultureInfo("en-US"));
+            }
         }
     }
 }

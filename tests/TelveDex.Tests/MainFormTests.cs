@@ -172,6 +172,10 @@ namespace TelveDex.Tests
                 focus(control<RichTextBoxEx>(form, "loanNumber"));
                 Assert.Equal("No options available", toolBox[0].Caption);
                 Assert.False(toolBox.Enabled);
+
+                focus(control<RichTextBoxEx>(form, "roofCoveringMaterial"));
+                Assert.Equal("Metal", toolBox[0][1].Caption);
+                Assert.True(toolBox.Enabled);
                 form.Dispose();
             }
         }

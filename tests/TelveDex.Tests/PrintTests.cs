@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static TelveDex.Tests.TestSupport;
@@ -51,6 +53,29 @@ namespace TelveDex.Tests
                 Assert.True(holds(report, "$ 143.50"));
                 Assert.True(holds(report, "Jane Doe"));
                 Assert.Equal(1, report.numPages());
+
+                // The fee fields take US amounts in any culture, on the order form and the invoice.
+                control<RichTextBoxEx>(form, "inspectionFee").Text = "1,250.00";
+                InspectionReport inspectionReport = (InspectionReport)call(form, "guiToInspectionReport");
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    Func<string, string> value = name => (string)inspectionReport.getFieldValue(name);
+                    InvoicePrintPage invoice = new InvoicePrintPage(value("clientName"), value("clientAddress"), value("clientPhone"), DateTime.Today,
+                        value("propertyAddress"), value("loanNumber"), value("fhaNumber"), value("builder"), value("inspectionFee"), value("mileageCharge"));
+                    using (Bitmap page = new Bitmap(850, 1100))
+                    using (Graphics g = Graphics.FromImage(page))
+                        invoice.print(new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null));
+
+                    report = new TernReport();
+                    report.inspectionOrderForm(inspectionReport);
+                    Assert.True(holds(report, "$ 1268,50"));
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
                 form.Dispose();
             }
         }

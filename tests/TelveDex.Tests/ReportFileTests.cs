@@ -93,7 +93,8 @@ namespace TelveDex.Tests
         [Fact]
         public void unsavedChangesAreAskedAboutAndCancelKeepsThem()
         {
-            using (DialogAnswerer answerer = new DialogAnswerer(dialog => DialogResult.Cancel))
+            DialogResult answer = DialogResult.Cancel;
+            using (DialogAnswerer answerer = new DialogAnswerer(dialog => dialog.Text == "SOLMEREN Home Inspector" ? answer : DialogResult.Cancel))
             {
                 MainForm form = startMainForm(answerer);
                 control<RichTextBoxEx>(form, "clientName").Text = "Jane Doe";
@@ -102,6 +103,15 @@ namespace TelveDex.Tests
                 form.Close();
 
                 Assert.Equal(2, answerer.Seen.FindAll(text => text == "SOLMEREN Home Inspector: Save changes to untitled report?").Count);
+                Assert.Equal("Jane Doe", control<RichTextBoxEx>(form, "clientName").Text);
+                Assert.False(form.IsDisposed);
+
+                // Yes, and then Cancel in the Save As dialog, keeps the unsaved report too.
+                answer = DialogResult.Yes;
+                call(form, "newReport");
+                form.Close();
+
+                Assert.Equal(2, answerer.Seen.FindAll(text => text == "Save As: DialogForm").Count);
                 Assert.Equal("Jane Doe", control<RichTextBoxEx>(form, "clientName").Text);
                 Assert.False(form.IsDisposed);
                 form.Dispose();
