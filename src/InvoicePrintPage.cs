@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Globalization;
 using System.Drawing.Printing;
 
 namespace TelveDex
@@ -231,9 +230,8 @@ namespace TelveDex
 					}
 					else
 					{
-						// Read as US dollars, the form the fee field accepts ("1,250.00", with or
-						// without "$"), whatever the current culture.
-						inspFeeValue = float.Parse(inspFee, NumberStyles.Currency, CultureInfo.GetCultureInfo("en-US"));
+						// Read as the order form reads it: US dollars, whatever the current culture.
+						inspFeeValue = TextUtils.rtfToFloat(inspectionFee);
 					}
 					
 				}
@@ -253,7 +251,7 @@ namespace TelveDex
 					}
 					else
 					{
-						mileFeeValue = float.Parse(mileFee, NumberStyles.Currency, CultureInfo.GetCultureInfo("en-US"));
+						mileFeeValue = TextUtils.rtfToFloat(mileageCharge);
 					}
 				
 				}
