@@ -429,9 +429,3 @@ namespace SubSystems.TE {
         }
     }
 }
-
-namespace tern {
-    // Lets "using tern;" compile; nothing in the program uses this namespace's contents.
-    internal class Placeholder {
-    }
-}
