@@ -388,7 +388,7 @@ namespace TelveDex
             // Builds a 2x2 photo grid. Each cell pairs a picture with a column of
             // Choose/Annotate/Clear buttons. The pictures are registered as controlName + "1" to
             // "4", and the buttons carry the same digit plus a suffix.
-            Int32 leftScrollBar = 20;
+            Int32 scrollBarWidth = 20;
             Int32 imageWidth = 150;
             Int32 imageMargin = 5;
             Int32 buttonWidth = 75;
@@ -639,7 +639,7 @@ namespace TelveDex
             table.RowStyles.Add(new RowStyle(SizeType.Percent, 50F));
             // The table stops 20 pixels short of the input column's right edge to leave space for
             // the scroll bar.
-            table.Size = new Size(inputColumnWidth - leftScrollBar, imageWidth * 2);
+            table.Size = new Size(inputColumnWidth - scrollBarWidth, imageWidth * 2);
             table.Controls.Add(panel1, 0, 0);
             table.Controls.Add(flow1, 1, 0);
             table.Controls.Add(panel2, 2, 0);

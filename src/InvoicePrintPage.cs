@@ -272,21 +272,20 @@ namespace TelveDex
 						Font font = new Font("Times New Roman", 11);
 
 						SizeF sizeT = e.Graphics.MeasureString(RegistrySettings.InspectorCredentials, font, column1Width - 2 * pad, sfTop);
-						Rectangle rectMargin2 = e.MarginBounds;
 						// Raises the start by the measured credentials height plus a pad, so the
 						// text ends just above the total band.
-						cyBoxStart = rectMargin2.Bottom - 2 * pad - cyHeader - pad - sizeT.Height;
+						cyBoxStart = rectMargin.Bottom - 2 * pad - cyHeader - pad - sizeT.Height;
 
 						e.Graphics.DrawString(RegistrySettings.InspectorCredentials, font, Brushes.DarkBlue, new RectangleF(cx + pageMargin + pad, cyBoxStart, column1Width - 2 * pad, sizeT.Height), sfTop);
 					}
 
 					if (RegistrySettings.InspectorCredentialsLogo != null)
 					{
-						int cxLogo = 100;
+						int cyLogo = 100;
 
 						// The logo sits 100 units tall directly above cyBoxStart, so it moves up
 						// along with the credentials text when that is shown.
-						GraphicsUtils.drawImage(e.Graphics, RegistrySettings.InspectorCredentialsLogo, new Rectangle(cx + pageMargin + pad, (int)(cyBoxStart - cxLogo - pad), column1Width - 2 * pad, cxLogo), ContentAlignment.BottomLeft, false);
+						GraphicsUtils.drawImage(e.Graphics, RegistrySettings.InspectorCredentialsLogo, new Rectangle(cx + pageMargin + pad, (int)(cyBoxStart - cyLogo - pad), column1Width - 2 * pad, cyLogo), ContentAlignment.BottomLeft, false);
 					}
 				
 					float fnTotal = inspFeeValue + mileFeeValue;

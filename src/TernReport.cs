@@ -16,8 +16,8 @@ namespace TelveDex {
         public void standardsOfPractice() {
             // The resource name must match the embedded file exactly. GetManifestResourceStream
             // returns null for an unknown name, and the StreamReader then throws.
-            Stream outStream = Assembly.GetEntryAssembly().GetManifestResourceStream("TelveDex.StandardsOfPractice.rtf");
-            StreamReader inStream = new StreamReader(outStream);
+            Stream resourceStream = Assembly.GetEntryAssembly().GetManifestResourceStream("TelveDex.StandardsOfPractice.rtf");
+            StreamReader inStream = new StreamReader(resourceStream);
             string rtf = inStream.ReadToEnd();
             inStream.Close();
 
@@ -31,8 +31,8 @@ namespace TelveDex {
         }
         
         public void codeOfEthics() {
-            Stream outStream = Assembly.GetEntryAssembly().GetManifestResourceStream("TelveDex.CodeOfEthics.rtf");
-            StreamReader inStream = new StreamReader(outStream);
+            Stream resourceStream = Assembly.GetEntryAssembly().GetManifestResourceStream("TelveDex.CodeOfEthics.rtf");
+            StreamReader inStream = new StreamReader(resourceStream);
             string rtf = inStream.ReadToEnd();
             inStream.Close();
 
@@ -178,17 +178,17 @@ namespace TelveDex {
         /// </summary>
         private int searchReplace(string searchString, string replaceString) {
             int pos = 0;
-            int firstPos = -1;
+            int lastPos = -1;
             while (pos >= 0) {
                 pos = TerSearchReplace2(searchString, "", 50, pos, 0);
                 if (pos >= 0) {
                     // The end position is inclusive: "COMPANY_NAME" (12 characters) found at 100
                     // spans 100 to 111.
                     TerSearchReplace2("", replaceString, 4, pos, pos + searchString.Length - 1);
-                    firstPos = pos;
+                    lastPos = pos;
                 }
             }
-            return firstPos;
+            return lastPos;
         }
 
         /// <summary>
@@ -347,8 +347,8 @@ namespace TelveDex {
                 clientName = TextUtils.rtfToText(clientName);
             }
             
-            Stream outStream = Assembly.GetEntryAssembly().GetManifestResourceStream("TelveDex.AgreementForHomeInspectionServices.rtf");
-            StreamReader inStream = new StreamReader(outStream);
+            Stream resourceStream = Assembly.GetEntryAssembly().GetManifestResourceStream("TelveDex.AgreementForHomeInspectionServices.rtf");
+            StreamReader inStream = new StreamReader(resourceStream);
             string rtf = inStream.ReadToEnd();
             inStream.Close();
 
