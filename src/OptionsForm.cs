@@ -556,7 +556,7 @@ namespace TelveDex
                     hEmf = GetClipboardData(CF_ENHMETAFILE);
                     // A zero handle means the format was listed but could not be rendered; the
                     // logo is left as it was.
-                    if (!hEmf.Equals(new IntPtr(0)))
+                    if (hEmf != IntPtr.Zero)
                     {
                         // The handle is the clipboard's own enhanced metafile, valid only until
                         // the clipboard changes, so the logo takes a copy of its own; passing true
@@ -606,7 +606,7 @@ namespace TelveDex
 					Metafile Img;	  // New metafile
 
 					hEmf = GetClipboardData(CF_ENHMETAFILE);
-					if (!hEmf.Equals(new IntPtr(0)))
+					if (hEmf != IntPtr.Zero)
 					{
 						// The handle is the clipboard's own enhanced metafile, valid only until
 						// the clipboard changes, so the logo takes a copy of its own; passing true

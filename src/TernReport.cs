@@ -664,7 +664,7 @@ namespace TelveDex {
             // The width is fixed at 2.5 inches and the height kept in proportion: a 4000 x 3000
             // image gets 1.875 inches, which is 240 x 180 pixels at 96 DPI.
             float imageRatio = (float)image.Width / image.Height;
-            float inchesWidth = (float)2.5;
+            float inchesWidth = 2.5f;
             float inchesHeight = inchesWidth / imageRatio;
 
             TerPosTable(-1, row, col, 0, false);

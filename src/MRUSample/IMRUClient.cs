@@ -1,5 +1,3 @@
-using TelveDex;
-
 namespace MRUSample
 {
     /// <summary>
