@@ -145,7 +145,7 @@ namespace TelveDex
         /// <summary>
         /// Adds a text control to the form.
         /// </summary>
-        /// <param name="labelText">Text to tell the inspector what mpnner of info to enter.</param>
+        /// <param name="labelText">Text to tell the inspector what manner of info to enter.</param>
         /// <param name="numLines">Size of the control, in terms of number of lines of text.</param>
         public void Text(String controlName, String labelText, Boolean summary, Int32 numLines)
         {
@@ -328,7 +328,7 @@ namespace TelveDex
         /// <summary>
         /// Adds a number control to the form.
         /// </summary>
-        /// <param name="labelText">Text to tell the inspector what mpnner of info to enter.</param>
+        /// <param name="labelText">Text to tell the inspector what manner of info to enter.</param>
         public void Number(String controlName, String labelText)
         {
             // Numbers use a fixed 60-pixel box that is not stretched with the window. Its input is

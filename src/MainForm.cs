@@ -222,7 +222,7 @@ namespace TelveDex
             int errorCode = 0;
             string errorMessage = "";
 
-            SplashScreen.UdpateStatusText("Loading . . .");
+            SplashScreen.UpdateStatusText("Loading . . .");
 
             #region Main form load begin
             try
@@ -773,7 +773,7 @@ namespace TelveDex
             // The active field is cleared so that edits made in the big editor before another
             // field is focused are not copied into a field of the old report.
             activeRichTextBox = null;
-            MainPanel.AutoScrollPosition = new Point(0, 0);;
+            MainPanel.AutoScrollPosition = new Point(0, 0);
             openFilename = null;
             clearDirtyFlag();
 

@@ -6,7 +6,7 @@ namespace TelveDex
 {
     /// <summary>
     /// Shows SplashScreenForm on its own thread while the main form loads. ShowSplashScreen is
-    /// the thread's start method; UdpateStatusText and CloseSplashScreen are called from the main
+    /// the thread's start method; UpdateStatusText and CloseSplashScreen are called from the main
     /// thread, and may come before the splash thread has shown its form. CloseSplashScreen waits
     /// until the splash thread is done, so that only the main thread draws from then on.
     /// </summary>
@@ -67,7 +67,7 @@ namespace TelveDex
             } // lock (sync)
         }
 
-        public static void UdpateStatusText(string text)
+        public static void UpdateStatusText(string text)
         {
             lock (sync)
             {
