@@ -516,28 +516,32 @@ namespace TelveDex
             this.Close();
 		}
 
+		/// <summary>
+		/// Bitmap(string) keeps the file open and locked for as long as the image lives, so the
+		/// replaced logo is disposed to release its file.
+		/// </summary>
+		private static void replaceLogo(PictureBox logo, Image image)
+		{
+			Image previous = logo.Image;
+			logo.Image = image;
+			if (previous != null)
+				previous.Dispose();
+		}
+
 		private void ChooseLogoButton_Click(object sender, System.EventArgs e)
 		{
 			OpenFileDialog ofd = new OpenFileDialog();
 			ofd.Filter = "Image Files (*.jpg,*.jpeg,*.gif,*.bmp,*.png)|*.jpg;*.jpeg;*.gif;*.bmp;*.png|All Files (*.*)|*.*";
 			if (ofd.ShowDialog() == DialogResult.OK)
 			{
-				// Bitmap(string) keeps the file open and locked for as long as the image lives, so
-				// the replaced logo is disposed to release its file.
-				Image previous = this.CompanyLogo.Image;
-				this.CompanyLogo.Image = new System.Drawing.Bitmap(ofd.FileName);
-				if (previous != null)
-					previous.Dispose();
+				replaceLogo(this.CompanyLogo, new System.Drawing.Bitmap(ofd.FileName));
 			}
 			ofd.Dispose();
 		}
 
 		private void ClearLogoButton_Click(object sender, System.EventArgs e)
 		{
-			Image previous = this.CompanyLogo.Image;
-			this.CompanyLogo.Image = null;
-			if (previous != null)
-				previous.Dispose();
+			replaceLogo(this.CompanyLogo, null);
 		}
 
 		private void PasteLogoButton_Click(object sender, System.EventArgs e)
@@ -577,22 +581,14 @@ namespace TelveDex
 			ofd.Filter = "Image Files (*.jpg,*.jpeg,*.gif,*.bmp,*.png)|*.jpg;*.jpeg;*.gif;*.bmp;*.png|All Files (*.*)|*.*";
 			if (ofd.ShowDialog() == DialogResult.OK)
 			{
-				// Bitmap(string) keeps the file open and locked for as long as the image lives, so
-				// the replaced logo is disposed to release its file.
-				Image previous = this.InspectorCredentialsLogo.Image;
-				this.InspectorCredentialsLogo.Image = new System.Drawing.Bitmap(ofd.FileName);
-				if (previous != null)
-					previous.Dispose();
+				replaceLogo(this.InspectorCredentialsLogo, new System.Drawing.Bitmap(ofd.FileName));
 			}
 			ofd.Dispose();
 		}
 
 		private void ClearCredLogoButton_Click(object sender, System.EventArgs e)
 		{
-			Image previous = this.InspectorCredentialsLogo.Image;
-			this.InspectorCredentialsLogo.Image = null;
-			if (previous != null)
-				previous.Dispose();
+			replaceLogo(this.InspectorCredentialsLogo, null);
 		}
 
 		private void PasteCredLogoButton_Click(object sender, System.EventArgs e)
