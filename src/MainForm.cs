@@ -1009,8 +1009,9 @@ namespace TelveDex
             } // if (kEvent.KeyData == Keys.Home)
             else if (kEvent.KeyData == Keys.End)
             {
-                // This deliberately oversized value makes the panel clamp the scroll to its end.
-                MainPanel.AutoScrollPosition = new Point(0, MainPanel.Height * 2);
+                // The display rectangle is as tall as the panel's content, so the panel clamps the
+                // scroll to its end.
+                MainPanel.AutoScrollPosition = new Point(0, MainPanel.DisplayRectangle.Height);
             } // if (kEvent.KeyData == Keys.End)
             else if (kEvent.KeyData == Keys.Right)
             {

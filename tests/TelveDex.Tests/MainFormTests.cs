@@ -140,6 +140,11 @@ namespace TelveDex.Tests
                 Assert.InRange(home - pageDown, 380, 400);
                 call(form, "MainPanel_PreviewKeyDown", form.MainPanel, new PreviewKeyDownEventArgs(Keys.Up));
                 Assert.InRange(form.MainPanel.AutoScrollPosition.Y - pageDown, 40, 60);
+                call(form, "MainPanel_PreviewKeyDown", form.MainPanel, new PreviewKeyDownEventArgs(Keys.End));
+                int bottom = 0;
+                foreach (Control control in form.MainPanel.Controls)
+                    bottom = Math.Max(bottom, control.Bottom);
+                Assert.InRange(bottom, 1, form.MainPanel.ClientSize.Height + 20);
                 call(form, "MainPanel_PreviewKeyDown", form.MainPanel, new PreviewKeyDownEventArgs(Keys.Home));
                 Assert.Equal(home, form.MainPanel.AutoScrollPosition.Y);
                 form.Dispose();
